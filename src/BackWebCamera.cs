@@ -10,4 +10,8 @@ public class BackWebCamera : MonoBehaviour {
         GetComponent<Renderer>().material.mainTexture = _back;
         _back.Play();
     }
+
+    private void OnDestroy() {
+        _back.Stop();
+    }
 }

@@ -78,6 +78,7 @@ namespace UnityEngine {
     public class WebCamTexture : Texture {
         public bool isPlaying;
         public void Play() => isPlaying = true;
+        public void Stop() => isPlaying = false;
     }
 
     public static class PlayerPrefs {
