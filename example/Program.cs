@@ -26,7 +26,7 @@ public class Program {
         start.pokemonsCards = NewObjects("Card");
         start.buttonCollection = NewObject("Collection", true);
         start.buttonCloseCollection = NewObject("CloseCollection");
-        start.asfcefjash34 = NewObject("asfcefjash34");
+        start.resetObject = NewObject("ResetObject");
         start.menuGO = NewObject("Menu");
 
         background.SendMessage("Awake");

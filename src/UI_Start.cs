@@ -25,7 +25,7 @@ public class UI_Start : MonoBehaviour {
 
     public GameObject       buttonCloseCollection;
 
-    public GameObject       asfcefjash34;
+    public GameObject       resetObject;
 
     public GameObject       menuGO;
 
@@ -53,7 +53,7 @@ public class UI_Start : MonoBehaviour {
     }
 
     public void Action_Reset() {
-        asfcefjash34.SetActive(!asfcefjash34.activeSelf);
+        resetObject.SetActive(!resetObject.activeSelf);
     }
 
     public void Action_OpenTablet() {

@@ -29,9 +29,9 @@ public class GameTests {
     [Fact]
     public void ResetTogglesObject() {
         ui.Action_Reset();
-        Assert.True(ui.asfcefjash34.activeSelf);
+        Assert.True(ui.resetObject.activeSelf);
         ui.Action_Reset();
-        Assert.False(ui.asfcefjash34.activeSelf);
+        Assert.False(ui.resetObject.activeSelf);
     }
 
     [Fact]
